@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+
+namespace Briretro.BLL.Timerjobs
+{
+    public interface IMeldeviaTimerJobRepository
+    {
+        IEnumerable<TimerJobInformation> GetInformations();
+    }
+
+    public record TimerJobInformation(DateTimeOffset Started);
+}
